@@ -274,6 +274,26 @@ namespace WpfApplication1.My
         }
 
         /// <summary>
+        /// Applies the removal to each item as the result is read: a sequence of XElement through
+        /// ProcessXElement, any other sequence through ProcessObject. Null comes back as null.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+        public static global::System.Collections.IEnumerable RemoveNamespaceAttributes(string[] inScopePrefixes, global::System.Xml.Linq.XNamespace[] inScopeNs, global::System.Collections.Generic.List<global::System.Xml.Linq.XAttribute> attributes, global::System.Collections.IEnumerable obj)
+        {
+            if ((object)obj != null)
+            {
+                RemoveNamespaceAttributesClosure closure = new RemoveNamespaceAttributesClosure(inScopePrefixes, inScopeNs, attributes);
+                global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> elems = obj as global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement>;
+                if ((object)elems != null)
+                {
+                    return global::System.Linq.Enumerable.Select(elems, closure.ProcessXElement);
+                }
+                return global::System.Linq.Enumerable.Select(global::System.Linq.Enumerable.Cast<object>(obj), closure.ProcessObject);
+            }
+            return obj;
+        }
+
+        /// <summary>
         /// Captures the arguments so the removal can be applied per item, for example inside a
         /// projection.
         /// </summary>
