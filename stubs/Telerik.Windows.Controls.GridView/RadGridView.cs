@@ -3,7 +3,7 @@
 namespace Telerik.Windows.Controls
 {
     /// <summary>
-    /// A DataGrid that makes no columns of its own. FieldDescriptors is the same collection as
+    /// A DataGrid that makes no columns, and no row for new items, of its own. FieldDescriptors is the same collection as
     /// Columns.
     /// </summary>
     public class RadGridView : System.Windows.Controls.DataGrid
@@ -11,6 +11,7 @@ namespace Telerik.Windows.Controls
         public RadGridView()
         {
             this.AutoGenerateColumns = false;
+            this.CanUserAddRows = false;
         }
 
         public System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> FieldDescriptors
