@@ -3,8 +3,8 @@
 namespace Telerik.Windows.Controls
 {
     /// <summary>
-    /// A DataGrid that makes no columns, and no row for new items, of its own. FieldDescriptors is the same collection as
-    /// Columns.
+    /// A DataGrid that makes no columns, and no row for new items, of its own. FieldDescriptors
+    /// is the same collection as Columns.
     /// </summary>
     public class RadGridView : System.Windows.Controls.DataGrid
     {
