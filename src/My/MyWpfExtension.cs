@@ -26,7 +26,7 @@ namespace WpfApplication1.My
                 get
                 {
                     // The check runs per thread, so each thread creates its own instance once.
-                    if ((object)m_ThreadStaticValue == null)
+                    if (m_ThreadStaticValue == null)
                     {
                         m_ThreadStaticValue = new T();
                     }

@@ -28,7 +28,7 @@ namespace WpfApplication1.My
                 }
                 finally
                 {
-                    if ((object)enumerator != null)
+                    if (enumerator != null)
                     {
                         enumerator.Dispose();
                     }
@@ -58,7 +58,7 @@ namespace WpfApplication1.My
                 }
                 finally
                 {
-                    if ((object)enumerator != null)
+                    if (enumerator != null)
                     {
                         enumerator.Dispose();
                     }
@@ -86,7 +86,7 @@ namespace WpfApplication1.My
                 }
                 finally
                 {
-                    if ((object)enumerator != null)
+                    if (enumerator != null)
                     {
                         enumerator.Dispose();
                     }
@@ -116,7 +116,7 @@ namespace WpfApplication1.My
                 }
                 finally
                 {
-                    if ((object)enumerator != null)
+                    if (enumerator != null)
                     {
                         enumerator.Dispose();
                     }
@@ -141,7 +141,7 @@ namespace WpfApplication1.My
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public static global::System.Xml.Linq.XAttribute CreateAttribute(global::System.Xml.Linq.XName name, object value)
         {
-            if ((object)value == null)
+            if (value == null)
             {
                 return null;
             }
@@ -171,15 +171,15 @@ namespace WpfApplication1.My
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public static object RemoveNamespaceAttributes(string[] inScopePrefixes, global::System.Xml.Linq.XNamespace[] inScopeNs, global::System.Collections.Generic.List<global::System.Xml.Linq.XAttribute> attributes, object obj)
         {
-            if ((object)obj != null)
+            if (obj != null)
             {
                 global::System.Xml.Linq.XElement elem = obj as global::System.Xml.Linq.XElement;
-                if ((object)elem != null)
+                if (elem != null)
                 {
                     return RemoveNamespaceAttributes(inScopePrefixes, inScopeNs, attributes, elem);
                 }
                 global::System.Collections.IEnumerable enumerable = obj as global::System.Collections.IEnumerable;
-                if ((object)enumerable != null)
+                if (enumerable != null)
                 {
                     return RemoveNamespaceAttributes(inScopePrefixes, inScopeNs, attributes, enumerable);
                 }
@@ -195,10 +195,10 @@ namespace WpfApplication1.My
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public static global::System.Xml.Linq.XElement RemoveNamespaceAttributes(string[] inScopePrefixes, global::System.Xml.Linq.XNamespace[] inScopeNs, global::System.Collections.Generic.List<global::System.Xml.Linq.XAttribute> attributes, global::System.Xml.Linq.XElement e)
         {
-            if ((object)e != null)
+            if (e != null)
             {
                 global::System.Xml.Linq.XAttribute a;
-                for (a = e.FirstAttribute; (object)a != null; )
+                for (a = e.FirstAttribute; a != null; )
                 {
                     // Read the next attribute before any Remove, because Remove detaches a and its
                     // NextAttribute link is lost.
@@ -208,9 +208,9 @@ namespace WpfApplication1.My
                         global::System.Xml.Linq.XNamespace xmlns = a.Annotation<global::System.Xml.Linq.XNamespace>();
                         string aName = a.Name.LocalName;
                         // Declarations without the annotation are never touched.
-                        if ((object)xmlns != null)
+                        if (xmlns != null)
                         {
-                            if ((object)inScopePrefixes != null && (object)inScopeNs != null)
+                            if (inScopePrefixes != null && inScopeNs != null)
                             {
                                 // inScopeNs is indexed in step with inScopePrefixes, so it must be
                                 // at least as long.
@@ -224,7 +224,7 @@ namespace WpfApplication1.My
                                         // A prefix match with a different namespace keeps the
                                         // attribute. Setting a to null marks it as handled in
                                         // either case.
-                                        if ((object)xmlns == ns)
+                                        if (xmlns == ns)
                                         {
                                             a.Remove();
                                         }
@@ -235,7 +235,7 @@ namespace WpfApplication1.My
                             }
                             // This pass runs only if the in-scope check left the attribute
                             // unresolved.
-                            if ((object)a is object && (object)attributes is object)
+                            if (a != null && attributes != null)
                             {
                                 int loopTo1 = attributes.Count - 1;
                                 for (int j = 0; j <= loopTo1; j++)
@@ -243,11 +243,11 @@ namespace WpfApplication1.My
                                     global::System.Xml.Linq.XAttribute attr = attributes[j];
                                     string declaredPrefix = attr.Name.LocalName;
                                     global::System.Xml.Linq.XNamespace declaredNs = attr.Annotation<global::System.Xml.Linq.XNamespace>();
-                                    if ((object)declaredNs is object)
+                                    if (declaredNs != null)
                                     {
                                         if (aName.Equals(declaredPrefix))
                                         {
-                                            if ((object)xmlns == declaredNs)
+                                            if (xmlns == declaredNs)
                                             {
                                                 a.Remove();
                                             }
@@ -260,7 +260,7 @@ namespace WpfApplication1.My
                             // A declaration that is still unresolved is hoisted by removing it
                             // here and recording it in attributes. This needs attributes to be
                             // non-null.
-                            if ((object)a is object)
+                            if (a != null)
                             {
                                 a.Remove();
                                 attributes.Add(a);
@@ -280,11 +280,11 @@ namespace WpfApplication1.My
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
         public static global::System.Collections.IEnumerable RemoveNamespaceAttributes(string[] inScopePrefixes, global::System.Xml.Linq.XNamespace[] inScopeNs, global::System.Collections.Generic.List<global::System.Xml.Linq.XAttribute> attributes, global::System.Collections.IEnumerable obj)
         {
-            if ((object)obj != null)
+            if (obj != null)
             {
                 RemoveNamespaceAttributesClosure closure = new RemoveNamespaceAttributesClosure(inScopePrefixes, inScopeNs, attributes);
                 global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> elems = obj as global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement>;
-                if ((object)elems != null)
+                if (elems != null)
                 {
                     return global::System.Linq.Enumerable.Select(elems, closure.ProcessXElement);
                 }
@@ -326,7 +326,7 @@ namespace WpfApplication1.My
             internal object ProcessObject(object obj)
             {
                 global::System.Xml.Linq.XElement elem = obj as global::System.Xml.Linq.XElement;
-                if ((object)elem != null)
+                if (elem != null)
                 {
                     return RemoveNamespaceAttributes(this.m_inScopePrefixes, this.m_inScopeNs, this.m_attributes, elem);
                 }
