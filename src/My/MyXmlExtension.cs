@@ -14,24 +14,21 @@ namespace WpfApplication1.My
         /// </summary>
         public static string get_Value(global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> source)
         {
+            global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
+            try
             {
-                var withBlock = source;
-                global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
-                try
+                enumerator = source.GetEnumerator();
+                while (enumerator.MoveNext())
                 {
-                    enumerator = withBlock.GetEnumerator();
-                    while (enumerator.MoveNext())
-                    {
-                        global::System.Xml.Linq.XElement element = enumerator.Current;
-                        return element.Value;
-                    }
+                    global::System.Xml.Linq.XElement element = enumerator.Current;
+                    return element.Value;
                 }
-                finally
+            }
+            finally
+            {
+                if (enumerator != null)
                 {
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    enumerator.Dispose();
                 }
             }
             return null;
@@ -43,25 +40,22 @@ namespace WpfApplication1.My
         /// </summary>
         public static void set_Value(global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> source, string value)
         {
+            global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
+            try
             {
-                var withBlock = source;
-                global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
-                try
+                enumerator = source.GetEnumerator();
+                while (enumerator.MoveNext())
                 {
-                    enumerator = withBlock.GetEnumerator();
-                    while (enumerator.MoveNext())
-                    {
-                        global::System.Xml.Linq.XElement element = enumerator.Current;
-                        element.Value = value;
-                        break;
-                    }
+                    global::System.Xml.Linq.XElement element = enumerator.Current;
+                    element.Value = value;
+                    break;
                 }
-                finally
+            }
+            finally
+            {
+                if (enumerator != null)
                 {
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    enumerator.Dispose();
                 }
             }
         }
@@ -72,24 +66,21 @@ namespace WpfApplication1.My
         /// </summary>
         public static string get_AttributeValue(global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> source, global::System.Xml.Linq.XName name)
         {
+            global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
+            try
             {
-                var withBlock = source;
-                global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
-                try
+                enumerator = source.GetEnumerator();
+                while (enumerator.MoveNext())
                 {
-                    enumerator = withBlock.GetEnumerator();
-                    while (enumerator.MoveNext())
-                    {
-                        global::System.Xml.Linq.XElement element = enumerator.Current;
-                        return (string)element.Attribute(name);
-                    }
+                    global::System.Xml.Linq.XElement element = enumerator.Current;
+                    return (string)element.Attribute(name);
                 }
-                finally
+            }
+            finally
+            {
+                if (enumerator != null)
                 {
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    enumerator.Dispose();
                 }
             }
             return null;
@@ -101,25 +92,22 @@ namespace WpfApplication1.My
         /// </summary>
         public static void set_AttributeValue(global::System.Collections.Generic.IEnumerable<global::System.Xml.Linq.XElement> source, global::System.Xml.Linq.XName name, string value)
         {
+            global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
+            try
             {
-                var withBlock = source;
-                global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement> enumerator = default(global::System.Collections.Generic.IEnumerator<global::System.Xml.Linq.XElement>);
-                try
+                enumerator = source.GetEnumerator();
+                while (enumerator.MoveNext())
                 {
-                    enumerator = withBlock.GetEnumerator();
-                    while (enumerator.MoveNext())
-                    {
-                        global::System.Xml.Linq.XElement element = enumerator.Current;
-                        element.SetAttributeValue(name, value);
-                        break;
-                    }
+                    global::System.Xml.Linq.XElement element = enumerator.Current;
+                    element.SetAttributeValue(name, value);
+                    break;
                 }
-                finally
+            }
+            finally
+            {
+                if (enumerator != null)
                 {
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    enumerator.Dispose();
                 }
             }
         }
@@ -157,10 +145,7 @@ namespace WpfApplication1.My
             // The XNamespace is attached as an annotation. RemoveNamespaceAttributes later reads
             // it to tell these declarations apart from others.
             global::System.Xml.Linq.XAttribute attribute = new global::System.Xml.Linq.XAttribute(name, ns.NamespaceName);
-            {
-                var withBlock = attribute;
-                withBlock.AddAnnotation(ns);
-            }
+            attribute.AddAnnotation(ns);
             return attribute;
         }
 
