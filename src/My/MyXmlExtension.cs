@@ -199,8 +199,7 @@ namespace WpfApplication1.My
                             {
                                 // inScopeNs is indexed in step with inScopePrefixes, so it must be
                                 // at least as long.
-                                int loopTo = inScopePrefixes.Length - 1;
-                                for (int i = 0; i <= loopTo; i++)
+                                for (int i = 0; i < inScopePrefixes.Length; i++)
                                 {
                                     string prefix = inScopePrefixes[i];
                                     global::System.Xml.Linq.XNamespace ns = inScopeNs[i];
@@ -222,8 +221,7 @@ namespace WpfApplication1.My
                             // unresolved.
                             if (a != null && attributes != null)
                             {
-                                int loopTo1 = attributes.Count - 1;
-                                for (int j = 0; j <= loopTo1; j++)
+                                for (int j = 0; j < attributes.Count; j++)
                                 {
                                     global::System.Xml.Linq.XAttribute attr = attributes[j];
                                     string declaredPrefix = attr.Name.LocalName;
