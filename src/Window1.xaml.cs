@@ -133,13 +133,13 @@ namespace WpfApplication1
             newCar1.Owner = "Me";
             newCar1.CarTypeID = 2;
             cars.Add(newCar1);
-            Telerik.Windows.Controls.GridViewDataColumn gridViewDataColumn1 = default(Telerik.Windows.Controls.GridViewDataColumn);
+            Telerik.Windows.Controls.GridViewDataColumn gridViewDataColumn1;
             gridViewDataColumn1 = new Telerik.Windows.Controls.GridViewDataColumn();
             gridViewDataColumn1.Header = "Owner";
             gridViewDataColumn1.UniqueName = "Owner";
             // Columns are added in order, so Owner is index 0 and the drop-down is index 1.
             this.GridView1.FieldDescriptors.Add(gridViewDataColumn1);
-            Telerik.Windows.Controls.GridViewComboBoxColumn gridViewComboBoxColumn1 = default(Telerik.Windows.Controls.GridViewComboBoxColumn);
+            Telerik.Windows.Controls.GridViewComboBoxColumn gridViewComboBoxColumn1;
             gridViewComboBoxColumn1 = new Telerik.Windows.Controls.GridViewComboBoxColumn();
             gridViewComboBoxColumn1.Header = "Type";
             // UniqueName names the Car property that the drop-down edits.
@@ -159,14 +159,14 @@ namespace WpfApplication1
         /// </summary>
         private void button1_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            Telerik.Windows.Controls.GridViewDataColumn gridViewDataColumn2 = default(Telerik.Windows.Controls.GridViewDataColumn);
+            Telerik.Windows.Controls.GridViewDataColumn gridViewDataColumn2;
             // Without the Clear, each click would add another Owner and Type pair.
             this.GridView1.FieldDescriptors.Clear();
             gridViewDataColumn2 = new Telerik.Windows.Controls.GridViewDataColumn();
             gridViewDataColumn2.Header = "Owner";
             gridViewDataColumn2.UniqueName = "Owner";
             this.GridView1.FieldDescriptors.Add(gridViewDataColumn2);
-            Telerik.Windows.Controls.GridViewComboBoxColumn gridViewComboBoxColumn2 = default(Telerik.Windows.Controls.GridViewComboBoxColumn);
+            Telerik.Windows.Controls.GridViewComboBoxColumn gridViewComboBoxColumn2;
             gridViewComboBoxColumn2 = new Telerik.Windows.Controls.GridViewComboBoxColumn();
             gridViewComboBoxColumn2.Header = "Type";
             gridViewComboBoxColumn2.UniqueName = "CarTypeID";
